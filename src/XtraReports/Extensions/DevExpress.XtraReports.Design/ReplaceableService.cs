@@ -21,7 +21,7 @@ namespace DevExpress.XtraReports.Design {
 		#region IReplaceableService Members
 		public Type OriginalServiceType { get { return typeof(TService); } }
 		void IReplaceableService.UndoReplace() {
-			if(designerHost.GetService(OriginalServiceType) == (object)this) {
+			if(designerHost.GetService(OriginalServiceType) == this) {
 				designerHost.RemoveService(OriginalServiceType);
 				designerHost.AddService(OriginalServiceType, originalService);
 			}
