@@ -54,7 +54,7 @@ namespace DevExpress.XtraReports.UserDesigner.Native
     }
     public DialogResult ShowMessage(string message, string caption, MessageBoxButtons buttons)
     {
-      return DevExpress.XtraEditors.XtraMessageBox.Show(servProvider.GetLookAndFeel(), RootForm, message, caption, buttons);
+      return XtraMessageBox.Show(servProvider.GetLookAndFeel(), RootForm, message, caption, buttons);
     }
     public void ShowMessage(string message, string caption)
     {
